@@ -3,13 +3,13 @@ using UnityEngine;
 public class hik_0_tutorial : MonoBehaviour
 {
     public GameObject hikayetutoryal;
-    public bolumseckont annen;
+    public GameMaster annen;
 
     // Start is called before the first frame update
     void Start()
     {
         GameObject canavar = GameObject.FindWithTag("GameController");
-        annen = canavar.GetComponent<bolumseckont>();
+        annen = canavar.GetComponent<GameMaster>();
 
         // Slot 0 of hominki marks that the first story was seen; the tutorial shows only while it
         // is false.

@@ -733,7 +733,7 @@ public class oyunkontrol : MonoBehaviour
 		if (repairtext.activeInHierarchy == true) {
 			repairpanel.GetComponent<Animator> ().Play ("repairout");
 		}
-		CapsuleCollider ss = pc.kutu;
+		BoxCollider ss = pc.kutu;
 		ss.enabled = false;
 
 		tezahuratci ("lose");

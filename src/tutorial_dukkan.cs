@@ -19,13 +19,13 @@ public class tutorial_dukkan : MonoBehaviour {
 	public GameObject hold11;
 
 	private int x;
-	public bolumseckont annen;
+	public GameMaster annen;
 	
 	// Use this for initialization
 	void Start () {
 
 		GameObject ge = GameObject.FindWithTag ("GameController");
-		annen = ge.GetComponent<bolumseckont>();
+		annen = ge.GetComponent<GameMaster>();
 		// Marks this tutorial's slot as seen on the controller.
 		annen.hominki[7]= true;
 	}

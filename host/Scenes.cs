@@ -1,0 +1,252 @@
+// The scenes that Unity would load, built in code: the objects with the game's scripts that the
+// scripts look up, and a blank placeholder (missing art) for every other Unity object field.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Scenes
+{
+    public static void Register()
+    {
+        Engine.RegisterScene("giris", BuildMenu);
+        Engine.RegisterScene("egzersiz", BuildRun);
+        Engine.RegisterScene("anamenu", BuildMenu);
+        Engine.RegisterScene("bolumsecme", BuildMenu);
+    }
+
+    // ---------------------------------------------------------------- helpers
+
+    /// <summary>An object of the scene: a placeholder with the engine's parts, to which the builder adds scripts.</summary>
+    static GameObject Obj(string name, Transform parent = null, string tag = null, bool active = true)
+    {
+        GameObject go = Placeholder(name);
+        if (tag != null) go.tag = tag;
+        if (parent != null) go.transform.SetParent(parent);
+        go.SetActive(active);
+        return go;
+    }
+
+    static T Add<T>(string name, Transform parent = null, string tag = null, bool active = true) where T : Component, new() =>
+        Obj(name, parent, tag, active).Part<T>();
+
+    /// <summary>The object's part of that type, added when it has none.</summary>
+    static T Part<T>(this GameObject go) where T : Component, new() => go.GetComponent<T>() ?? go.AddComponent<T>();
+
+    static readonly List<GameObject> prefabs = new List<GameObject>();
+
+    /// <summary>An asset that the scripts instantiate; it becomes one when the scene is finished.</summary>
+    static T Prefab<T>(string name) where T : Component, new()
+    {
+        T c = Obj(name).Part<T>();
+        prefabs.Add(c.gameObject);
+        return c;
+    }
+
+    /// <summary>Fills the placeholders of the whole scene, then makes the prefabs assets.</summary>
+    static void Finish()
+    {
+        FillPlaceholders(Engine.SceneObjects().Where(g => g.transform.parent == null).ToList());
+        foreach (GameObject p in prefabs) Engine.MakePrefab(p);
+        prefabs.Clear();
+    }
+
+    static readonly Type[] placeholderParts =
+    {
+        typeof(Animator), typeof(Animation), typeof(Image), typeof(Text), typeof(Button), typeof(Slider), typeof(ScrollRect),
+        typeof(Canvas), typeof(ParticleSystem), typeof(MeshRenderer), typeof(SkinnedMeshRenderer), typeof(AudioSource),
+        typeof(Light), typeof(Camera), typeof(BoxCollider), typeof(CapsuleCollider), typeof(SphereCollider), typeof(Rigidbody),
+    };
+
+    /// <summary>A blank object with the engine's parts and no script of its own.</summary>
+    public static GameObject Placeholder(string name)
+    {
+        GameObject go = new GameObject(name);
+        foreach (Type t in placeholderParts) go.AddComponent(t);
+        foreach (Renderer r in Engine.ComponentsOf(go).OfType<Renderer>()) r.sharedMaterial = new Material();
+        foreach (Camera c in Engine.ComponentsOf(go).OfType<Camera>()) c.enabled = false;
+        return go;
+    }
+
+    const int PlaceholderArrayLength = 51;
+
+    /// <summary>
+    /// Fills what the scene would hold for each script under these roots: an empty Unity object field
+    /// or array slot gets a placeholder under the script's object, an empty field of a script type
+    /// the scene's one object of that type, and an empty string "" (as Unity serializes it).
+    /// </summary>
+    static void FillPlaceholders(IEnumerable<GameObject> roots)
+    {
+        List<MonoBehaviour> scripts = roots.SelectMany(Tree).SelectMany(Engine.ComponentsOf).OfType<MonoBehaviour>().ToList();
+        foreach (MonoBehaviour mb in scripts)
+            foreach (FieldInfo f in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                Type t = f.FieldType, e = t.GetElementType();
+                object v = f.GetValue(mb);
+                if (t == typeof(string) && v == null) f.SetValue(mb, "");
+                else if (typeof(MonoBehaviour).IsAssignableFrom(t) && !(v is MonoBehaviour set && set))
+                {
+                    List<MonoBehaviour> only = scripts.Where(t.IsInstanceOfType).Take(2).ToList();
+                    if (only.Count == 1) f.SetValue(mb, only[0]);
+                }
+                else if (t.IsArray && Fillable(e))
+                {
+                    Array a = (Array)v ?? Array.CreateInstance(e, PlaceholderArrayLength);
+                    for (int i = 0; i < a.Length; i++)
+                        if (!(a.GetValue(i) is UnityEngine.Object o && o)) a.SetValue(Blank(e, f.Name + i, mb.transform), i);
+                    f.SetValue(mb, a);
+                }
+                else if (Fillable(t) && !(v is UnityEngine.Object o && o)) f.SetValue(mb, Blank(t, f.Name, mb.transform));
+            }
+    }
+
+    static IEnumerable<GameObject> Tree(GameObject go) =>
+        new[] { go }.Concat(Enumerable.Range(0, go.transform.childCount).SelectMany(i => Tree(go.transform.GetChild(i).gameObject)));
+
+    /// <summary>Engine types only: the game's own scripts are placed by the builders.</summary>
+    static bool Fillable(Type t) => typeof(UnityEngine.Object).IsAssignableFrom(t) && t.Assembly == typeof(GameObject).Assembly;
+
+    static object Blank(Type t, string name, Transform owner)
+    {
+        if (t == typeof(GameObject)) return Obj(name, owner);
+        if (typeof(Component).IsAssignableFrom(t))
+        {
+            GameObject go = Obj(name, owner);
+            return t == typeof(Transform) || t == typeof(RectTransform) ? go.transform
+                : Engine.ComponentsOf(go).FirstOrDefault(t.IsInstanceOfType) ?? go.AddComponent(t);
+        }
+        if (t == typeof(TextAsset)) return new TextAsset("");
+        return Activator.CreateInstance(t);
+    }
+
+    // ---------------------------------------------------------------- scenes
+
+    static void Sound()
+    {
+        if (SoundManager.instance) return;
+        SoundManager sm = Add<SoundManager>("SoundManager");
+        sm.gameObject.AddComponent<persistor>();
+        sm.fxSource = sm.GetComponent<AudioSource>();
+        sm.musicSource = sm.gameObject.AddComponent<AudioSource>();
+        sm.conflictPlayer = sm.gameObject.AddComponent<AudioSource>();
+    }
+
+    static void BuildMenu()
+    {
+        Sound();
+        Add<Camera>("Main Camera", tag: "MainCamera");
+        GameMaster gm = Add<GameMaster>("GameMaster", tag: "GameController");
+        Add<scrollBG>("Zemin", tag: "zemin");
+        Add<DragThresholdUtil>("EventSystem");
+        gm.SecondCamera = Add<Camera>("Second Camera");
+        gm.FirstCanvas = Add<Canvas>("FirstCanvas");
+        gm.SecondCanvas = Add<Canvas>("SecondCanvas");
+        gm.BlackCanvas = Add<Canvas>("BlackCanvas");
+        Add<Image>("Black", gm.BlackCanvas.transform);
+        gm.PropertyCanvas = Add<Canvas>("PropertyCanvas");
+        Transform shops = gm.PropertyCanvas.transform;
+
+        // Front page
+        Transform front = gm.FirstCanvas.transform;
+        gm.frontpage_rank = Add<Text>("Rank", front);
+        gm.frontpage_medal = Add<Text>("Medals", front);
+        gm.frontpage_domains = Add<Text>("Domains", front);
+        gm.frontpage_chests = Add<Text>("Chests", front);
+        foreach (Type t in new[] { typeof(TextToTr), typeof(logoswapper), typeof(OzelHaberKontrol), typeof(menudemokont), typeof(menuagac), typeof(anamenusinir), typeof(AnimationMaster) })
+            Obj(t.Name, front).AddComponent(t);
+        for (int i = 0; i < 4; i++) Add<menubutkont>("MenuButton" + i, front);
+        Add<hik_0_tutorial>("hik_0_tutorial", front);
+        Add<Tutorial_Hikaye>("Tutorial_Hikaye", front);
+        Add<tutorial_dukkan>("tutorial_dukkan", front);
+
+        // Level map: panels "AC (n)" own levels 2n and 2n+1
+        Transform map = gm.SecondCanvas.transform;
+        ListControl list = Add<ListControl>("ListControl", map);
+        list.CoupleList = new GameObject[26];
+        for (int n = 0; n < 26; n++)
+        {
+            GameObject ac = Add<CoupleControl>("AC (" + n + ")", map).gameObject;
+            Add<ChestIndicatorLeft>("ChestLeft", ac.transform);
+            Add<ChestIndicatorRight>("ChestRight", ac.transform);
+            list.CoupleList[n] = ac;
+        }
+        Add<tutorial_slider>("tutorial_slider", map);
+        Add<sliderUI>("sliderUI", map);
+
+        // Shop screens, shown by openprop
+        gm.armorbase = Add<UI_ArmorRegulator>("Armor", shops, active: false).gameObject;
+        GameObject ArmorPart(UI_Armor_HeadReg.armortip tip)
+        {
+            UI_Armor_HeadReg reg = Add<UI_Armor_HeadReg>("Armor " + tip, shops, active: false);
+            reg.armtip = tip;
+            return reg.gameObject;
+        }
+        gm.armorhead = ArmorPart(UI_Armor_HeadReg.armortip.head);
+        gm.armorarms = ArmorPart(UI_Armor_HeadReg.armortip.arms);
+        gm.armorchest = ArmorPart(UI_Armor_HeadReg.armortip.chest);
+        gm.armorhands = ArmorPart(UI_Armor_HeadReg.armortip.hands);
+        gm.armorfeet = ArmorPart(UI_Armor_HeadReg.armortip.feet);
+        gm.armorhorse = ArmorPart(UI_Armor_HeadReg.armortip.horse);
+        gm.weaponsbase = Add<UI_Weapons_Regulator>("Weapons", shops, active: false).gameObject;
+        GameObject[] Items(Transform panel)
+        {
+            return Enumerable.Range(0, 7).Select(i => Add<UI_bow_self>("Item" + i, panel).gameObject).ToArray();
+        }
+        UI_Weapon_BowReg bow = Add<UI_Weapon_BowReg>("Bows", shops, active: false);
+        bow.bowobj = Items(bow.transform);
+        gm.weaponsbow = bow.gameObject;
+        UI_Weapon_Lance_Reg lance = Add<UI_Weapon_Lance_Reg>("Lances", shops, active: false);
+        lance.bowobj = Items(lance.transform);
+        gm.weaponslance = lance.gameObject;
+        UI_Weapon_Sides_Reg sides = Add<UI_Weapon_Sides_Reg>("Sides", shops, active: false);
+        sides.bowobj = Items(sides.transform);
+        gm.weaponssides = sides.gameObject;
+        UI_Support_Reg support = Add<UI_Support_Reg>("Support", shops, active: false);
+        Add<UI_TreasuresPanel>("Treasures", support.transform).yuaysapobj = support.gameObject;
+        gm.supportmain = support.gameObject;
+        gm.advancemain = Add<UI_Advance_Reg>("Advance", shops, active: false).gameObject;
+        gm.advancebelts = Add<UI_Advance_Belt>("Belts", shops, active: false).gameObject;
+        gm.advancelife = Add<UI_Advance_Life>("Life", shops, active: false).gameObject;
+
+        // Pop-ups, rank panel, settings
+        popscr pop = Add<popscr>("Popup", tag: "popup");
+        pop.RankPanel = Add<UI_Rank_Reg>("RankPanel", pop.transform).gameObject;
+        Add<ShineRandomizer>("Shine", pop.RankPanel.transform);
+        Add<chestopener>("ChestOpener", pop.transform, active: false);
+        gm.SettingsOBJ = Add<UI_MenuSettings>("Settings").gameObject;
+        gm.RUsure = Add<Animator>("RUsure").gameObject;
+        gm.marketOBJ = Add<Animator>("Market").gameObject;
+
+        // Story and notices, instantiated when asked for
+        gm.hikaye = StoryPrefab();
+        gm.haberci = NewsPrefab<habercontrolGiris>();
+        habercontrolGiris news = gm.haberci.GetComponentInChildren<habercontrolGiris>();
+        news.ebeynen = news.GetComponent<Text>();
+
+        Finish();
+    }
+
+    /// <summary>A banner whose script sits on a child and removes the parent when done.</summary>
+    static GameObject NewsPrefab<T>() where T : MonoBehaviour, new()
+    {
+        GameObject banner = Prefab<Transform>("Haberci").gameObject;
+        Add<T>("News", banner.transform);
+        return banner;
+    }
+
+    static GameObject StoryPrefab()
+    {
+        hikaye_UI story = Prefab<hikaye_UI>("Hikaye");
+        textcontrollerex reader = Add<textcontrollerex>("Reader", story.transform);
+        reader.hk1 = story.gameObject;
+        reader.text01 = reader.GetComponent<Text>();
+        return story.gameObject;
+    }
+
+    static void BuildRun()
+    {
+        Sound();
+    }
+}
