@@ -245,8 +245,84 @@ public static class Scenes
         return story.gameObject;
     }
 
+    /// <summary>A results-screen star effect: off until the results show it, with three stars.</summary>
+    static GameObject Stars(string name, Transform parent)
+    {
+        GameObject fx = Add<starFxController>(name, parent, active: false).gameObject;
+        for (int i = 0; i < 3; i++) Obj("Star" + i, fx.transform);
+        return fx;
+    }
+
+    /// <summary>The script of level n: level00, level01, Level02 ... Level50.</summary>
+    public static Type LevelScript(int n) => typeof(GameMaster).Assembly.GetTypes()
+        .First(t => string.Equals(t.Name, "Level" + n.ToString("00"), StringComparison.OrdinalIgnoreCase));
+
     static void BuildRun()
     {
         Sound();
+        Add<Camera>("Main Camera", tag: "MainCamera");
+        oyunkontrol game = Add<oyunkontrol>("oyunkontrol", tag: "GameController");
+        Add<scrollBG>("Zemin", tag: "zemin");
+        Add<gunes>("Gunes", tag: "isik");
+        Add<nehirbagci>("Nehirler", tag: "nehirci");
+
+        // The player: horse and rider, steered by the stick of the chosen control layout
+        PlayerControl player = Add<PlayerControl>("Oyuncu", tag: "oyuncu");
+        player.runSpeed = 5f;
+        player.breakSpeed = 1f;
+        player.egim = 2f;
+        player.sinir = new Sinir { xMin = -4f, xMax = 4f, zMin = -2f, zMax = 8f };
+        Obj("At", player.transform, "atkafa");
+        Obj("Okcu", player.transform, "otkafa");
+        Obj("Sensor", player.transform, "sensor");
+        game.pc = player;
+
+        // HUD: three control layouts, each a stick and a fire button; the belt
+        Transform hud = Obj("AnaCanvas", tag: "anacanvas").transform;
+        player.joysticks = new GameObject[3];
+        player.atesalanlari = new GameObject[3];
+        player.dokunekran = new dokunmatikekran[3];
+        player.atesbuton = new Atesbutonu[3];
+        for (int i = 0; i < 3; i++)
+        {
+            player.dokunekran[i] = Add<dokunmatikekran>("Stick" + i, hud);
+            player.dokunekran[i].dampener = 0.2f;
+            player.joysticks[i] = player.dokunekran[i].gameObject;
+            player.atesbuton[i] = Add<Atesbutonu>("Fire" + i, hud);
+            player.atesalanlari[i] = player.atesbuton[i].gameObject;
+        }
+        Add<UI_UtilBelt>("Belt", hud);
+
+        // Levels 0 to 50: the level's flag settings (sancak) and its own script, tagged Level
+        // The win zone comes down the road; the player's touch wins the level
+        GameObject winzone = Prefab<engelyuru>("WinZone").gameObject;
+        winzone.tag = "winzone";
+        winzone.AddComponent<windestroyer>();
+        winzone.transform.position = new Vector3(0f, 0f, 55f);
+        game.levellar = new GameObject[51];
+        for (int n = 0; n <= 50; n++)
+        {
+            GameObject level = Prefab<sancak>("Level" + n.ToString("00")).gameObject;
+            level.tag = "Level";
+            Component script = level.AddComponent(LevelScript(n));
+            script.GetType().GetField("winzone")?.SetValue(script, winzone);
+            game.levellar[n] = level;
+        }
+        ((level00)game.levellar[0].GetComponent<level00>()).TutorialCanvas = Add<Tutorial_Oyun>("TutorialCanvas", game.levellar[0].transform).GetComponent<Canvas>();
+
+        // Results screen, news banner and story, instantiated when asked for
+        GameEndController end = Prefab<GameEndController>("EndCanvas");
+        end.tag = "chestreturner";
+        end.EndFXStars = Stars("EndFXStars", end.transform);
+        end.EndFXStars_nodelay = Stars("EndFXStars_nodelay", end.transform);
+        end.EndFXStars_lose = Stars("EndFXStars_lose", end.transform);
+        end.chestopener = Add<chestopener>("ChestOpener", end.transform, active: false).gameObject;
+        end.hikaye = StoryPrefab();
+        game.EndCanvas = end.gameObject;
+        game.haberci = NewsPrefab<habercontrol>();
+        habercontrol news = game.haberci.GetComponentInChildren<habercontrol>();
+        news.ebeynen = news.GetComponent<Text>();
+
+        Finish();
     }
 }
