@@ -595,8 +595,8 @@ public class GameEndController : MonoBehaviour {
                     break;
             }
 
-            // Unlike the win sequence, nothing is saved here after the chest count changes.
             TrChPan.SetActive(true);
+            annen.Save();
         }
         else
         {

@@ -278,12 +278,13 @@ public class GameMaster : MonoBehaviour
         if (acep.text.Length > 1)
         {
             date = int.Parse(acep.text);
-            if (trsr[22] > 0 && date > extras[17] && extras[17] != 0)
+            if (trsr[22] > 0 && date > extras[18] && extras[18] != 0)
             {
                 haractopla();
                 Debug.Log("haraç toplandı");
             }
-            extras[17] = date;
+            extras[18] = date;
+            Save();
             Debug.Log("Bugün:" + date);
         }
 
@@ -779,6 +780,7 @@ public class GameMaster : MonoBehaviour
         yield return new WaitForSeconds(0.4f);
         scr[currentscr - 1].SetActive(false);
         scr[currentscr].SetActive(true);
+        StartCoroutine("fadefromblack");
         yield return new WaitForSeconds(0.4f);
     }
     public void pickfromlist(int n)

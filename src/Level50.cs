@@ -127,6 +127,8 @@ public class Level50 : MonoBehaviour
         // nb is looked up before the coroutine starts because every wave calls nb.nehcek().
         nb = nehircigo.GetComponent<nehirbagci>();
 
+        Instantiate(Baslangic_terra);
+
         // Start finishes here; the rest of the level runs inside the coroutine over several
         // frames.
         StartCoroutine(dalgalar());

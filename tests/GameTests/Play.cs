@@ -10,16 +10,41 @@ using Xunit;
 
 public static class Play
 {
+    /// <summary>The replacement time server, reached as the game's HTTP proxy.</summary>
+    public static TimeServer Clock = new TimeServer();
+    static readonly int clockPort = Clock.Port;
+
+    static Play() => Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + clockPort);
+
+    public static void ClockStops() => Clock.Dispose();
+    public static void ClockStarts() => Clock = new TimeServer(clockPort);
+
     /// <summary>A fresh process: new save folder, default statics, then the scene loaded and its first frames run.</summary>
-    public static void Fresh(string scene = "giris", int level = 0)
+    public static void Fresh(string scene = "giris")
     {
         string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", folder);
         ct.fromgame = false; ct.eng = true; ct.appon = true; ct.ch = 0; ct.hasGameEnd = false; ct.beltTop = true;
         Time.timeScale = 1f;
-        PlayerPrefs.SetInt("cl", level);
         Open(scene);
     }
+
+    /// <summary>A run at this level, started with the save that the menu made.</summary>
+    public static void Run(int level)
+    {
+        Fresh();
+        PlayerPrefs.SetInt("cl", level);
+        Open("egzersiz");
+    }
+
+    /// <summary>The menu opened as a new start of the program, which asks the time server once.</summary>
+    public static void Restart()
+    {
+        ct.appon = false;
+        Open("giris");
+    }
+
+    public static GameObject Named(string name) => Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
     public static void Open(string scene)
     {
