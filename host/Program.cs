@@ -13,7 +13,8 @@ public static class Program
     const string Help =
 @"commands:
   key Escape                  press a key
-  tap TYPE.METHOD [ARG]       tap a button: call a public method of a component in the scene
+  tap TYPE.METHOD [ARG] [in OBJECT]
+                              tap a button: call a public method of a component in the scene
   stick down|drag|up [X Y]    touch the stick (dokunmatikekran)
   fire down|up                hold or release the fire button (Atesbutonu)
   touch NAME|TAG NAME|TAG     two objects meet: OnTriggerEnter on both
@@ -46,7 +47,8 @@ public static class Program
                 Engine.Frame();
                 break;
             case "tap":
-                Tap(w[1], w.Length > 2 ? string.Join(" ", w.Skip(2)) : null);
+                string[] on = (" " + string.Join(" ", w.Skip(2))).Split(" in ");
+                Tap(w[1], on[0].Trim() == "" ? null : on[0].Trim(), on.Length > 1 ? on[1] : null);
                 Engine.Frame();
                 break;
             case "stick":
@@ -92,6 +94,10 @@ public static class Program
     static GameObject Named(string nameOrTag) => Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy && (g.name == nameOrTag || g.tag == nameOrTag))
         ?? throw new Exception("no active object named or tagged " + nameOrTag);
 
+    /// <summary>A button's object argument: a screen of the scene, shown or not.</summary>
+    static GameObject Screen(string name) => Engine.SceneObjects().FirstOrDefault(g => g.name == name)
+        ?? throw new Exception("no object named " + name);
+
     static void Pointer(Component target, string what, Vector2 at)
     {
         PointerEventData data = new PointerEventData { pointerId = 0, position = at };
@@ -100,14 +106,14 @@ public static class Program
         else ((IPointerUpHandler)target).OnPointerUp(data);
     }
 
-    /// <summary>Calls TYPE.METHOD on the first active component of that type, as its button would.</summary>
-    static void Tap(string target, string arg)
+    /// <summary>Calls TYPE.METHOD on the first active component of that type (on that object), as its button would.</summary>
+    public static void Tap(string target, string arg, string objectName = null)
     {
         string[] parts = target.Split('.');
         Type type = typeof(GameMaster).Assembly.GetType(parts[0]) ?? throw new Exception("no script " + parts[0]);
-        Component c = Engine.SceneObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Component>() == null ? null
-            : Engine.ComponentsOf(g).FirstOrDefault(type.IsInstanceOfType)).FirstOrDefault(x => x != null)
-            ?? throw new Exception("no active " + parts[0]);
+        Component c = Engine.SceneObjects().Where(g => g.activeInHierarchy && (objectName == null || g.name == objectName))
+            .Select(g => Engine.ComponentsOf(g).FirstOrDefault(type.IsInstanceOfType)).FirstOrDefault(x => x != null)
+            ?? throw new Exception("no active " + parts[0] + (objectName == null ? "" : " on " + objectName));
         MethodInfo m = type.GetMethods().First(x => x.Name == parts[1] && x.GetParameters().Length == (arg == null ? 0 : 1));
         object[] args = arg == null ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) };
         object result = m.Invoke(c, args);
@@ -116,7 +122,7 @@ public static class Program
 
     static object Convert(string arg, Type t)
     {
-        if (t == typeof(GameObject)) return Named(arg);
+        if (t == typeof(GameObject)) return Screen(arg);
         if (t.IsEnum) return Enum.Parse(t, arg);
         return System.Convert.ChangeType(arg, t, CultureInfo.InvariantCulture);
     }

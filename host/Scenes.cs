@@ -14,7 +14,7 @@ public static class Scenes
         Engine.RegisterScene("giris", BuildMenu);
         Engine.RegisterScene("egzersiz", BuildRun);
         Engine.RegisterScene("anamenu", BuildMenu);
-        Engine.RegisterScene("bolumsecme", BuildMenu);
+        Engine.RegisterScene("bolumsecme", BuildLevelSelect);
     }
 
     // ---------------------------------------------------------------- helpers
@@ -154,9 +154,10 @@ public static class Scenes
         gm.frontpage_medal = Add<Text>("Medals", front);
         gm.frontpage_domains = Add<Text>("Domains", front);
         gm.frontpage_chests = Add<Text>("Chests", front);
-        foreach (Type t in new[] { typeof(TextToTr), typeof(logoswapper), typeof(OzelHaberKontrol), typeof(menudemokont), typeof(menuagac), typeof(anamenusinir), typeof(AnimationMaster) })
+        foreach (Type t in new[] { typeof(TextToTr), typeof(logoswapper), typeof(OzelHaberKontrol), typeof(menudemokont), typeof(menuagac), typeof(anamenusinir) })
             Obj(t.Name, front).AddComponent(t);
-        for (int i = 0; i < 4; i++) Add<menubutkont>("MenuButton" + i, front);
+        // The four main buttons: level map, arena, other, quit
+        foreach (string tag in new[] { "ganimet", "engel", "dusman", "kopru" }) Add<menubutkont>("MenuButton " + tag, front, tag);
         Add<hik_0_tutorial>("hik_0_tutorial", front);
         Add<Tutorial_Hikaye>("Tutorial_Hikaye", front);
         Add<tutorial_dukkan>("tutorial_dukkan", front);
@@ -173,7 +174,7 @@ public static class Scenes
             list.CoupleList[n] = ac;
         }
         Add<tutorial_slider>("tutorial_slider", map);
-        Add<sliderUI>("sliderUI", map);
+        Add<AnimationMaster>("AnimationMaster", map);
 
         // Shop screens, shown by openprop
         gm.armorbase = Add<UI_ArmorRegulator>("Armor", shops, active: false).gameObject;
@@ -204,6 +205,7 @@ public static class Scenes
         sides.bowobj = Items(sides.transform);
         gm.weaponssides = sides.gameObject;
         UI_Support_Reg support = Add<UI_Support_Reg>("Support", shops, active: false);
+        support.amount = new Text[6];
         Add<UI_TreasuresPanel>("Treasures", support.transform).yuaysapobj = support.gameObject;
         gm.supportmain = support.gameObject;
         gm.advancemain = Add<UI_Advance_Reg>("Advance", shops, active: false).gameObject;
@@ -212,9 +214,10 @@ public static class Scenes
 
         // Pop-ups, rank panel, settings
         popscr pop = Add<popscr>("Popup", tag: "popup");
-        pop.RankPanel = Add<UI_Rank_Reg>("RankPanel", pop.transform).gameObject;
-        Add<ShineRandomizer>("Shine", pop.RankPanel.transform);
-        Add<chestopener>("ChestOpener", pop.transform, active: false);
+        UI_Rank_Reg rank = Add<UI_Rank_Reg>("RankPanel", pop.transform);
+        pop.RankPanel = rank.gameObject;
+        Add<ShineRandomizer>("Shine", rank.transform);
+        rank.chestopener = Prefab<chestopener>("ChestOpener").gameObject;
         gm.SettingsOBJ = Add<UI_MenuSettings>("Settings").gameObject;
         gm.RUsure = Add<Animator>("RUsure").gameObject;
         gm.marketOBJ = Add<Animator>("Market").gameObject;
@@ -234,6 +237,15 @@ public static class Scenes
         GameObject banner = Prefab<Transform>("Haberci").gameObject;
         Add<T>("News", banner.transform);
         return banner;
+    }
+
+    /// <summary>The older level select scene: Escape goes back to the main menu.</summary>
+    static void BuildLevelSelect()
+    {
+        Add<Camera>("Main Camera", tag: "MainCamera");
+        Add<sliderUI>("sliderUI");
+        Add<essegin>("essegin");
+        Finish();
     }
 
     static GameObject StoryPrefab()
@@ -316,7 +328,7 @@ public static class Scenes
         end.EndFXStars = Stars("EndFXStars", end.transform);
         end.EndFXStars_nodelay = Stars("EndFXStars_nodelay", end.transform);
         end.EndFXStars_lose = Stars("EndFXStars_lose", end.transform);
-        end.chestopener = Add<chestopener>("ChestOpener", end.transform, active: false).gameObject;
+        end.chestopener = Prefab<chestopener>("ChestOpener").gameObject;
         end.hikaye = StoryPrefab();
         game.EndCanvas = end.gameObject;
         game.haberci = NewsPrefab<habercontrol>();

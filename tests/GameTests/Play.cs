@@ -44,6 +44,31 @@ public static class Play
         Open("giris");
     }
 
+    /// <summary>The player's commands, as the start program reads them.</summary>
+    public static void Do(params string[] commands)
+    {
+        foreach (string c in commands) Program.Execute(c);
+    }
+
+    /// <summary>What the save holds: the menu opened again loads it.</summary>
+    public static GameMaster Saved()
+    {
+        Open("giris");
+        return The<GameMaster>();
+    }
+
+    /// <summary>A fresh menu whose save holds this gold and silver.</summary>
+    public static GameMaster MenuWith(int gold, int silver)
+    {
+        Fresh();
+        GameMaster gm = The<GameMaster>();
+        gm.toplamganimet = gold;
+        gm.silver = silver;
+        gm.Save();
+        Open("giris");
+        return The<GameMaster>();
+    }
+
     public static GameObject Named(string name) => Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
     public static void Open(string scene)
