@@ -265,6 +265,26 @@ public static class Scenes
         return fx;
     }
 
+    /// <summary>A prefab of something the levels send down the road: its script, tag and, for archers, what they shoot.</summary>
+    static GameObject Unit(Type script, string tag, GameObject arrow)
+    {
+        GameObject unit = Prefab<Transform>(script.Name).gameObject;
+        unit.tag = tag;
+        Component c = unit.AddComponent(script);
+        if (tag == "dusman") unit.Part<enemystats>().defense = 20f;
+        if (tag == "engel") unit.Part<engelstats>().str = 20f;
+        if (tag != "dusman") unit.Part<engelyuru>();
+        if (c.GetType().GetField("dusmanoku") is FieldInfo shot)
+        {
+            shot.SetValue(c, arrow);
+            Transform from = Obj("dusmanokbelir", unit.transform).transform;
+            from.eulerAngles = new Vector3(-90f, 0f, 0f);
+            c.GetType().GetField("dusmanokbelir").SetValue(c, from);
+            c.GetType().GetField("siklik").SetValue(c, 2f);
+        }
+        return unit;
+    }
+
     /// <summary>The script of level n: level00, level01, Level02 ... Level50.</summary>
     public static Type LevelScript(int n) => typeof(GameMaster).Assembly.GetTypes()
         .First(t => string.Equals(t.Name, "Level" + n.ToString("00"), StringComparison.OrdinalIgnoreCase));
@@ -277,6 +297,9 @@ public static class Scenes
         Add<scrollBG>("Zemin", tag: "zemin");
         Add<gunes>("Gunes", tag: "isik");
         Add<nehirbagci>("Nehirler", tag: "nehirci");
+        Road road = Add<Road>("Road");
+        road.shutter = Obj("CollectShutter", road.transform, "collectshutter");
+        road.bounds = Add<yokedensinir>("Bounds", road.transform).gameObject;
 
         // The player: horse and rider, steered by the stick of the chosen control layout
         PlayerControl player = Add<PlayerControl>("Oyuncu", tag: "oyuncu");
@@ -287,7 +310,18 @@ public static class Scenes
         Obj("At", player.transform, "atkafa");
         Obj("Okcu", player.transform, "otkafa");
         Obj("Sensor", player.transform, "sensor");
+        player.Atisbelir = Obj("Atisbelir", player.transform).transform;
+        player.Atisbelir.eulerAngles = new Vector3(90f, 0f, 0f);
         game.pc = player;
+
+        // What the player throws: arrow, rocket, grenade and the horn's blast
+        firlaticioyuncu arrow = Prefab<firlaticioyuncu>("Ok");
+        arrow.tag = "ok";
+        arrow.kuvvet = 30f;
+        firlaticiroket rocket = Prefab<firlaticiroket>("Roket");
+        rocket.tag = "ok";
+        rocket.kuvvet = 20f;
+        player.atis = new[] { arrow.gameObject, rocket.gameObject, Prefab<grenade_ctrl>("Grenade").gameObject, Prefab<hornblast_Ctrl>("Horn").gameObject };
 
         // HUD: three control layouts, each a stick and a fire button; the belt
         Transform hud = Obj("AnaCanvas", tag: "anacanvas").transform;
@@ -305,7 +339,42 @@ public static class Scenes
         }
         Add<UI_UtilBelt>("Belt", hud);
 
+        // Gems come down the road in fives; power-ups one at a time
+        summoner gems = Add<summoner>("Gems");
+        for (int i = 0; i < gems.allcols.Length; i++) gems.allcols[i] = Add<collectcont>("Gem" + i, gems.transform, "ganimet", false).gameObject;
+        summoner_joy joy = Add<summoner_joy>("PowerUps");
+        string[] powerUps = { "ok3lu", "ok5li", "okhizli", "mizrak", "ghost", "fire", "kalkan", "can", "silver" };
+        for (int i = 0; i < joy.allcols.Length; i++)
+        {
+            toplanabilenler p = Add<toplanabilenler>(powerUps[i], joy.transform, "ganimet", false);
+            p.ismi = powerUps[i];
+            joy.allcols[i] = p.gameObject;
+        }
+
         // Levels 0 to 50: the level's flag settings (sancak) and its own script, tagged Level
+        // What the levels send down the road: enemies, friends, obstacles, loot and scenery
+        GameObject enemyArrow = Prefab<firlaticidusman>("DusmanOku").gameObject;
+        enemyArrow.tag = "dusmanok";
+        enemyArrow.GetComponent<firlaticidusman>().kuvvet = 20f;
+        GameObject[] enemies = new[] { typeof(PiyadeKosan), typeof(OkcuTek), typeof(PiyadeSabit), typeof(OkcuSiperli), typeof(SovalyeKosan),
+            typeof(okcu_caprazci), typeof(SuvariModuler), typeof(EskiyaModuler), typeof(dusmansipahi), typeof(Dusman_Kurt_Sc),
+            typeof(DusmanOrdoDracul), typeof(okcuarabali), typeof(PiyadeGrubu), typeof(DostSipahiEngel), typeof(KesisWalker) }
+            .Select(t => Unit(t, "dusman", enemyArrow)).ToArray();
+        GameObject[] obstacles = new[] { typeof(engelyuru), typeof(engelobjerotator), typeof(engelNehirkacirici), typeof(mancinikkontrol),
+            typeof(yagcevirmekontrol), typeof(okcuaraba), typeof(arabasummoner) }.Select(t => Unit(t, "engel", enemyArrow)).ToArray();
+        GameObject[] loot = { Unit(typeof(collectTreasure), "ganimet", enemyArrow) };
+        loot[0].GetComponent<collectTreasure>().ismi = "ganimet";
+        GameObject[] scenery = new[] { typeof(ormanyolu), typeof(oskampyol), typeof(dekorcuOrmanYol), typeof(Agac_Moduler), typeof(agacboyutcusu),
+            typeof(modulerTertipli), typeof(billboarder), typeof(tuccarrotator), typeof(dekortexture), typeof(costurscript), typeof(Sancakilk),
+            typeof(sancakbelirleyici), typeof(girayanticheat), typeof(jenerikyuru), typeof(demoyuru), typeof(splasher),
+            typeof(gerisayici), typeof(rihtimexitci), typeof(ucurumdipyuru), typeof(NehirKompleks) }.Select(t => Unit(t, "Untagged", enemyArrow)).ToArray();
+        Dictionary<string, GameObject[]> pools = new Dictionary<string, GameObject[]>
+        {
+            ["dusmanlar"] = enemies, ["engeller"] = obstacles, ["tehlikeler"] = obstacles, ["ganimet"] = loot, ["hediyeler"] = loot,
+            ["yanlar"] = scenery, ["buyukler"] = scenery, ["buyuk"] = scenery,
+            ["helena"] = new[] { Unit(typeof(helenascr), "Untagged", enemyArrow) },
+        };
+
         // The win zone comes down the road; the player's touch wins the level
         GameObject winzone = Prefab<engelyuru>("WinZone").gameObject;
         winzone.tag = "winzone";
@@ -318,6 +387,14 @@ public static class Scenes
             level.tag = "Level";
             Component script = level.AddComponent(LevelScript(n));
             script.GetType().GetField("winzone")?.SetValue(script, winzone);
+            foreach (FieldInfo f in script.GetType().GetFields().Where(f => pools.ContainsKey(f.Name)))
+            {
+                GameObject[] pool = pools[f.Name];
+                if (f.FieldType == typeof(GameObject)) f.SetValue(script, pool[n % pool.Length]);
+                else if (f.FieldType == typeof(GameObject[]))
+                    f.SetValue(script, Enumerable.Range(0, ((GameObject[])f.GetValue(script))?.Length ?? PlaceholderArrayLength)
+                        .Select(i => pool[(n + i) % pool.Length]).ToArray());
+            }
             game.levellar[n] = level;
         }
         ((level00)game.levellar[0].GetComponent<level00>()).TutorialCanvas = Add<Tutorial_Oyun>("TutorialCanvas", game.levellar[0].transform).GetComponent<Canvas>();

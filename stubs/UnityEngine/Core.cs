@@ -67,6 +67,7 @@ namespace UnityEngine
             this.name = name;
             Attach(new Transform());
             Engine.sceneObjects.Add(this);
+            Engine.changed = true;
         }
 
         public Transform transform { get; internal set; }
@@ -79,6 +80,7 @@ namespace UnityEngine
         {
             c.gameObject = this;
             components.Add(c);
+            Engine.changed = true;
             if (c is Transform t) transform = t;
             return c;
         }
@@ -94,7 +96,12 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
+        public T GetComponent<T>()
+        {
+            foreach (Component c in components)
+                if (!c.destroyed && c is T found) return found;
+            return default;
+        }
 
         public T GetComponentInChildren<T>() => activeInHierarchy ? GetComponentInChildren<T>(this) : default;
 
@@ -248,6 +255,7 @@ namespace UnityEngine
     public sealed class Coroutine
     {
         internal readonly MonoBehaviour owner;
+        internal bool stopped;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingFor;
         internal float resumeAt;
@@ -306,11 +314,18 @@ namespace UnityEngine
             }
             Coroutine co = new Coroutine(this, routine);
             Engine.coroutines.Add(co);
+            routines.Add(co);
             co.Step();
             return co;
         }
 
-        public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
+        internal readonly List<Coroutine> routines = new List<Coroutine>();
+
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine co in routines) co.stopped = true;
+            routines.Clear();
+        }
     }
 
     /// <summary>Copies a GameObject with its children and components, as Object.Instantiate does.</summary>

@@ -30,12 +30,7 @@ public static class Play
     }
 
     /// <summary>A run at this level, started with the save that the menu made.</summary>
-    public static void Run(int level)
-    {
-        Fresh();
-        PlayerPrefs.SetInt("cl", level);
-        Open("egzersiz");
-    }
+    public static oyunkontrol Run(int level) => Run(level, gm => { });
 
     /// <summary>The menu opened as a new start of the program, which asks the time server once.</summary>
     public static void Restart()
@@ -69,6 +64,31 @@ public static class Play
         return The<GameMaster>();
     }
 
+    /// <summary>A run at this level, started with this save.</summary>
+    public static oyunkontrol Run(int level, Action<GameMaster> save)
+    {
+        Fresh();
+        GameMaster gm = The<GameMaster>();
+        save(gm);
+        gm.Save();
+        PlayerPrefs.SetInt("cl", level);
+        Open("egzersiz");
+        return The<oyunkontrol>();
+    }
+
+    /// <summary>Lets the game run until something of this kind is on the road (at most a minute).</summary>
+    public static T Arrival<T>(Func<T, bool> which = null) where T : Component
+    {
+        for (int i = 0; i < 600; i++)
+        {
+            T found = Engine.SceneObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>())
+                .FirstOrDefault(c => c != null && (which == null || which(c)));
+            Engine.Run(0.1f);
+            if (found != null) return found;
+        }
+        throw new Exception("no " + typeof(T).Name + " came");
+    }
+
     public static GameObject Named(string name) => Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
     public static void Open(string scene)
@@ -83,5 +103,6 @@ public static class Play
     public static T The<T>() where T : Component =>
         Engine.SceneObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).First(c => c != null);
 
-    public static void NoErrors() => Assert.Empty(Debug.Exceptions.Select(e => e.Message + e.StackTrace));
+    public static void NoErrors() => Assert.True(Debug.Exceptions.Count == 0,
+        string.Join("\n", Debug.Exceptions.Select(e => e.Message + " " + e.StackTrace?.Split('\n')[0]).Distinct()));
 }
