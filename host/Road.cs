@@ -1,6 +1,7 @@
 // The host's part of the physics for the two triggers that every run relies on: the gem shutter
 // behind the rider and the road's bounds (yokedensinir). The stand-in engine detects no
-// collisions, so this sends what Unity's physics would when a moving object crosses them.
+// collisions, so this sends what Unity's physics would when a moving object (one with a Rigidbody)
+// crosses the shutter, or a unit that the level sent leaves the road.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -19,8 +20,9 @@ public class Road : MonoBehaviour
         {
             Vector3 p = g.transform.position;
             if (p.z < shutterZ && shut.Add(g)) Engine.TriggerEnter(shutter, g);
-            if (p.z < nearZ || p.z > farZ || p.x < -sideX || p.x > sideX) Engine.TriggerExit(bounds, g);
             if (p.z >= shutterZ) shut.Remove(g);
+            bool left = p.z < nearZ || p.z > farZ || p.x < -sideX || p.x > sideX;
+            if (left && g.transform.parent == null) Engine.TriggerExit(bounds, g);
         }
     }
 }

@@ -380,14 +380,13 @@ public static class Scenes
         winzone.tag = "winzone";
         winzone.AddComponent<windestroyer>();
         winzone.transform.position = new Vector3(0f, 0f, 55f);
-        game.levellar = new GameObject[51];
-        for (int n = 0; n <= 50; n++)
+        GameObject LevelPrefab(string name, Type type, int n)
         {
-            GameObject level = Prefab<sancak>("Level" + n.ToString("00")).gameObject;
+            GameObject level = Prefab<sancak>(name).gameObject;
             level.tag = "Level";
-            Component script = level.AddComponent(LevelScript(n));
+            Component script = level.AddComponent(type);
             script.GetType().GetField("winzone")?.SetValue(script, winzone);
-            foreach (FieldInfo f in script.GetType().GetFields().Where(f => pools.ContainsKey(f.Name)))
+            foreach (FieldInfo f in type.GetFields().Where(f => pools.ContainsKey(f.Name)))
             {
                 GameObject[] pool = pools[f.Name];
                 if (f.FieldType == typeof(GameObject)) f.SetValue(script, pool[n % pool.Length]);
@@ -395,8 +394,13 @@ public static class Scenes
                     f.SetValue(script, Enumerable.Range(0, ((GameObject[])f.GetValue(script))?.Length ?? PlaceholderArrayLength)
                         .Select(i => pool[(n + i) % pool.Length]).ToArray());
             }
-            game.levellar[n] = level;
+            return level;
         }
+        game.levellar = Enumerable.Range(0, 51).Select(n => LevelPrefab("Level" + n.ToString("00"), LevelScript(n), n)).ToArray();
+        // Vlad rides in level 46 until ten hits bring him down
+        Add<vladshooter>("Vlad", game.levellar[46].transform);
+        // The arena trial: a level that no menu starts
+        game.arenatrial = LevelPrefab("ArenaTrial", typeof(LevelArenaTrial), 51);
         ((level00)game.levellar[0].GetComponent<level00>()).TutorialCanvas = Add<Tutorial_Oyun>("TutorialCanvas", game.levellar[0].transform).GetComponent<Canvas>();
 
         // Results screen, news banner and story, instantiated when asked for

@@ -336,10 +336,10 @@ namespace UnityEngine
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject root = CopyObjects(original, null, map);
             root.name = original.name + "(Clone)";
-            root.transform.localPos = position;
-            root.transform.localRot = rotation;
             foreach (KeyValuePair<Object, Object> pair in map.ToList())
                 if (pair.Key is Component c) CopyFields(c, (Component)pair.Value, map);
+            root.transform.localPos = position;
+            root.transform.localRot = rotation;
             if (Engine.Live && root.activeSelf) Engine.ActivateHierarchy(root);
             return map[wanted];
         }
