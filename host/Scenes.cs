@@ -310,6 +310,13 @@ public static class Scenes
         Obj("At", player.transform, "atkafa");
         Obj("Okcu", player.transform, "otkafa");
         Obj("Sensor", player.transform, "sensor");
+        // The lance and the side blades, shown when bought; they hit what they touch
+        mizrakscr lance = Add<mizrakscr>("Mizrak", player.transform, "mizrak", false);
+        lance.mizrakmi = true;
+        lance.miznok = player.transform;
+        player.mizrak = lance.gameObject;
+        player.SideBlades = Add<mizrakscr>("SideBlades", player.transform, "mizrak", false).gameObject;
+        player.SideBlades.GetComponent<mizrakscr>().miznok = player.transform;
         player.Atisbelir = Obj("Atisbelir", player.transform).transform;
         player.Atisbelir.eulerAngles = new Vector3(90f, 0f, 0f);
         game.pc = player;
@@ -361,7 +368,8 @@ public static class Scenes
             typeof(DusmanOrdoDracul), typeof(okcuarabali), typeof(PiyadeGrubu), typeof(DostSipahiEngel), typeof(KesisWalker) }
             .Select(t => Unit(t, "dusman", enemyArrow)).ToArray();
         GameObject[] obstacles = new[] { typeof(engelyuru), typeof(engelobjerotator), typeof(engelNehirkacirici), typeof(mancinikkontrol),
-            typeof(yagcevirmekontrol), typeof(okcuaraba), typeof(arabasummoner) }.Select(t => Unit(t, "engel", enemyArrow)).ToArray();
+            typeof(yagcevirmekontrol), typeof(okcuaraba), typeof(arabasummoner), typeof(oktutucu), typeof(oktutucugiray), typeof(adamtutucugiray) }
+            .Select(t => Unit(t, "engel", enemyArrow)).ToArray();
         GameObject[] loot = { Unit(typeof(collectTreasure), "ganimet", enemyArrow) };
         loot[0].GetComponent<collectTreasure>().ismi = "ganimet";
         GameObject[] scenery = new[] { typeof(ormanyolu), typeof(oskampyol), typeof(dekorcuOrmanYol), typeof(Agac_Moduler), typeof(agacboyutcusu),
