@@ -26,13 +26,13 @@ public static class Program
     {
         Scenes.Register();
         UnityEngine.SceneManagement.SceneManager.LoadScene(args.Length > 0 ? args[0] : "giris");
-        Engine.Frame();
+        Engine.Run(0.1f);
         Console.WriteLine(Help);
         string line;
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
             try { Execute(line.Trim()); }
-            catch (Exception e) { Console.WriteLine("! " + e.Message); }
+            catch (Exception e) { Console.WriteLine("! " + (e.InnerException ?? e).Message); }
         }
     }
 
