@@ -225,6 +225,10 @@ public class MenuJobTests
         Play.Fresh();
         Play.Do("tap tutorial_dukkan.dukkantutorator", "tap Tutorial_Hikaye.hikayetutdegistir", "tap tutorial_slider.getir", "wait 1");
         Assert.True(Play.The<GameMaster>().hominki[7]);
+        Assert.False(Play.The<tutorial_dukkan>().hold1.activeInHierarchy);
+        Assert.False(Play.The<Tutorial_Hikaye>().hold1.activeInHierarchy);
+        Assert.False(Play.The<tutorial_slider>().baslik.activeInHierarchy);
+        Assert.True(Play.The<tutorial_slider>().get1.activeInHierarchy);
         Play.NoErrors();
     }
 }
