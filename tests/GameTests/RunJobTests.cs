@@ -130,12 +130,20 @@ public class RunJobTests
         Assert.Equal(3, game.yildizkiyas);
         Assert.Equal(3, Enumerable.Range(0, 3).Count(i => end.EndFXStars.transform.GetChild(i).gameObject.activeInHierarchy));
         Assert.Equal("ENEMIES SHOT: 4", end.enshot.text);
+        Play.Do("tap GameEndController.openbutton 1", "wait 3", "tap chestopener.closethis", "wait 3");
+        Assert.False(end.chestbut1.interactable);
+        Assert.Null(Play.Named("ChestOpener(Clone)"));
+        Assert.Equal(0, game.extras[1]);
+        Assert.Equal(3, game.trsr.Sum());
+        Play.Do("tap GameEndController.storysummoner", "wait 1");
+        Assert.Equal(1, ct.ch);
+        Assert.NotNull(Play.Named("Hikaye(Clone)"));
         GameMaster saved = Play.Saved();
         Assert.Equal(3, saved.ananinki[1]);
         Assert.Equal(0, saved.ananinki[2]);
         Assert.Equal(1, saved.medal);
         Assert.Equal(3, saved.toplamganimet);
-        Assert.Equal(1, saved.extras[1]);
+        Assert.Equal(0, saved.extras[1]);
         Play.NoErrors();
     }
 
