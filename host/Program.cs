@@ -19,7 +19,7 @@ public static class Program
   fire down|up                hold or release the fire button (Atesbutonu)
   touch NAME|TAG NAME|TAG     two objects meet: OnTriggerEnter on both
   wait SECONDS                let game time pass
-  show                        print the texts that the screen shows
+  show                        print the texts that the screen shows (and the rider's x)
   quit";
 
     public static void Main(string[] args)
@@ -69,6 +69,8 @@ public static class Program
             case "show":
                 Console.WriteLine("[" + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name + "]");
                 foreach (string s in ScreenTexts()) Console.WriteLine("  " + s.Replace("\n", " / "));
+                PlayerControl rider = Find<PlayerControl>(false);
+                if (rider) Console.WriteLine("  " + rider.name + " x: " + rider.transform.position.x.ToString("0.00", CultureInfo.InvariantCulture));
                 break;
             case "quit":
                 Application.Quit();
@@ -88,11 +90,11 @@ public static class Program
 
     static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
-    static T Find<T>() where T : Component => Engine.SceneObjects().Where(g => g.activeInHierarchy)
-        .Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null) ?? throw new Exception("no " + typeof(T).Name + " in the scene");
+    static T Find<T>(bool needed = true) where T : Component => Engine.SceneObjects().Where(g => g.activeInHierarchy)
+        .Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null) ?? (needed ? throw new Exception("no " + typeof(T).Name + " in the scene") : null);
 
-    static GameObject Named(string nameOrTag) => Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy && (g.name == nameOrTag || g.tag == nameOrTag))
-        ?? throw new Exception("no active object named or tagged " + nameOrTag);
+    static GameObject Named(string nameOrTag) => Engine.SceneObjects().FirstOrDefault(g => Engine.Touchable(g) && (g.name == nameOrTag || g.tag == nameOrTag))
+        ?? throw new Exception("no object that can be touched named or tagged " + nameOrTag);
 
     /// <summary>A button's object argument: a screen of the scene, shown or not.</summary>
     static GameObject Screen(string name) => Engine.SceneObjects().FirstOrDefault(g => g.name == name)

@@ -296,7 +296,10 @@ public static class Scenes
         oyunkontrol game = Add<oyunkontrol>("oyunkontrol", tag: "GameController");
         Add<scrollBG>("Zemin", tag: "zemin");
         Add<gunes>("Gunes", tag: "isik");
-        Add<nehirbagci>("Nehirler", tag: "nehirci");
+        // Rivers that the levels call in: each moves down the road and takes the ground's tint
+        nehirbagci rivers = Add<nehirbagci>("Nehirler", tag: "nehirci");
+        rivers.nehirler = Enumerable.Range(0, 50).Select(i => Add<nehiryuru>("Nehir" + i, rivers.transform, active: false).gameObject).ToArray();
+        foreach (GameObject river in rivers.nehirler) river.AddComponent<nehirrenk>();
         Road road = Add<Road>("Road");
         road.shutter = Obj("CollectShutter", road.transform, "collectshutter");
         road.bounds = Add<yokedensinir>("Bounds", road.transform).gameObject;
@@ -345,6 +348,9 @@ public static class Scenes
             player.atesalanlari[i] = player.atesbuton[i].gameObject;
         }
         Add<UI_UtilBelt>("Belt", hud);
+        // The repair offer shows only when the code makes it
+        game.repairpanel = Obj("repairpanel", hud, active: false);
+        game.repairtext = Obj("repairtext", hud, active: false);
 
         // Gems come down the road in fives; power-ups one at a time
         summoner gems = Add<summoner>("Gems");
@@ -367,6 +373,8 @@ public static class Scenes
             typeof(okcu_caprazci), typeof(SuvariModuler), typeof(EskiyaModuler), typeof(dusmansipahi), typeof(Dusman_Kurt_Sc),
             typeof(DusmanOrdoDracul), typeof(okcuarabali), typeof(PiyadeGrubu), typeof(DostSipahiEngel), typeof(KesisWalker) }
             .Select(t => Unit(t, "dusman", enemyArrow)).ToArray();
+        // The shielded archer scores as the lone archer does
+        enemies[3].GetComponent<OkcuSiperli>().puan = 20;
         GameObject[] obstacles = new[] { typeof(engelyuru), typeof(engelobjerotator), typeof(engelNehirkacirici), typeof(mancinikkontrol),
             typeof(yagcevirmekontrol), typeof(okcuaraba), typeof(arabasummoner), typeof(oktutucu), typeof(oktutucugiray), typeof(adamtutucugiray) }
             .Select(t => Unit(t, "engel", enemyArrow)).ToArray();
@@ -409,7 +417,24 @@ public static class Scenes
         Add<vladshooter>("Vlad", game.levellar[46].transform);
         // The arena trial: a level that no menu starts
         game.arenatrial = LevelPrefab("ArenaTrial", typeof(LevelArenaTrial), 51);
-        ((level00)game.levellar[0].GetComponent<level00>()).TutorialCanvas = Add<Tutorial_Oyun>("TutorialCanvas", game.levellar[0].transform).GetComponent<Canvas>();
+        // The first level's tutorial: its cards, off until shown, and the gems to pick up and stars to shoot that it sends
+        Tutorial_Oyun tutorial = Add<Tutorial_Oyun>("TutorialCanvas", game.levellar[0].transform);
+        game.levellar[0].GetComponent<level00>().TutorialCanvas = tutorial.GetComponent<Canvas>();
+        foreach (FieldInfo card in typeof(Tutorial_Oyun).GetFields().Where(f => f.Name.StartsWith("Tutor_")))
+            card.SetValue(tutorial, Obj(card.Name, tutorial.transform, active: false));
+        tutorial.pozisyondeger = winzone.transform.position;
+        toplanabilenler gem = Prefab<toplanabilenler>("mucevher");
+        gem.tag = "ganimet";
+        gem.ismi = "mucevher";
+        tutorial.mucevher = gem.gameObject;
+        starhitsensor star = Prefab<starhitsensor>("yildiz");
+        star.okyeefekt = Obj("okyeefekt", star.transform);
+        tutorial.yildiz = star.gameObject;
+
+        // The cheat machine: adds nothing to a run, brings what it is asked for, sets the next run's level
+        hilemakinasi cheats = Add<hilemakinasi>("hilemakinasi");
+        cheats.win = winzone;
+        cheats.ganimet = loot[0];
 
         // Results screen, news banner and story, instantiated when asked for
         GameEndController end = Prefab<GameEndController>("EndCanvas");

@@ -193,6 +193,15 @@ public class RunJobTests
         Assert.True(tutorial.Tutor_1.activeInHierarchy);
         Play.Do("tap Tutorial_Oyun.oyun_tut_but", "tap Tutorial_Oyun.oyun_tut_but", "tap Tutorial_Oyun.oyun_tut_but", "wait 1");
         Assert.True(tutorial.Tutor_4.activeInHierarchy);
+        for (int i = 0; i < 20 && !tutorial.Tutor_5.activeInHierarchy; i++) Play.Do("wait 2.5", "touch oyuncu mucevher(Clone)");
+        Assert.True(tutorial.Tutor_5.activeInHierarchy && game.kalanmuc < 1);
+        Play.Do("tap Tutorial_Oyun.oyun_tut_but", "tap Tutorial_Oyun.oyun_tut_but", "tap Tutorial_Oyun.oyun_tut_but", "wait 3", "fire down");
+        for (int i = 0; i < 20 && !tutorial.Tutor_9.activeInHierarchy; i++) Play.Do("wait 2.5", "touch ok yildiz(Clone)");
+        Assert.True(tutorial.Tutor_9.activeInHierarchy && game.kalanyildiz < 1);
+        for (int i = 0; i < 6; i++) Play.Do("tap Tutorial_Oyun.oyun_tut_but");
+        Assert.True(tutorial.Tutor_15.activeInHierarchy);
+        Play.Do("tap Tutorial_Oyun.oyun_tut_but");
+        Assert.False(game.tutorialdemi);
         Play.NoErrors();
     }
 }
