@@ -28,7 +28,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object
         {
             GameObject go = original as GameObject ?? (original as Component)?.gameObject;
-            return (T)(Object)Cloner.Clone(go, go.transform.position, go.transform.rotation, original);
+            return Instantiate(original, go.transform.position, go.transform.rotation);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
