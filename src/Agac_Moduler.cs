@@ -20,12 +20,12 @@ public class Agac_Moduler : MonoBehaviour {
 	void OnTriggerEnter (Collider other) {
 	    if(other.tag =="ok")
         {
-            Destroy(other);
+            Destroy(other.gameObject);
         }
 
         if (other.tag == "dusmanok")
         {
-            Destroy(other);
+            Destroy(other.gameObject);
         }
 	}
 
