@@ -360,8 +360,8 @@ public class CoupleControl : MonoBehaviour {
     }
 
     /// <summary>
-    /// The checks do not exclude each other. At maxlevel the game starts, below it a replay prompt
-    /// opens, and a price text above zero also runs the buy flow.
+    /// At maxlevel the game starts, below it a replay prompt opens, and above it a price text above
+    /// zero runs the buy flow.
     /// </summary>
     public void pressbutA()
     {
@@ -382,7 +382,7 @@ public class CoupleControl : MonoBehaviour {
 
         // The text must parse as an int or this throws.
         int luvelFiyat = int.Parse(Buton1Price.GetComponent<Text>().text);
-        if (luvelFiyat > 0)
+        if (luvelFiyat > 0 && annen.maxlevel < mod1lvl)
         {
             if (annen.toplamganimet < luvelFiyat)
             {
@@ -422,7 +422,7 @@ public class CoupleControl : MonoBehaviour {
 
 
         int luvelFiyat = int.Parse(Buton2Price.GetComponent<Text>().text);
-        if (luvelFiyat > 0)
+        if (luvelFiyat > 0 && annen.maxlevel < mod2lvl)
         {
             if (annen.toplamganimet < luvelFiyat)
             {
