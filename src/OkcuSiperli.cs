@@ -48,8 +48,10 @@ public class OkcuSiperli : MonoBehaviour
     IEnumerator okat(){
         // The random delay is shorter than in the other archers, at most 0.3 s.
         yield return new WaitForSeconds(Random.Range(0.0f,0.3f));
+        if (mefta) yield break;
         aniokc.SetTrigger("saldir");
         yield return new WaitForSeconds(0.35f);
+        if (mefta) yield break;
         Instantiate(dusmanoku,dusmanokbelir.position,dusmanokbelir.rotation);
     }
     private void OnTriggerEnter(Collider other){
