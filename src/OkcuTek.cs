@@ -48,7 +48,7 @@ public class OkcuTek : MonoBehaviour
         yield return new WaitForSeconds(Random.Range(0.0f,0.6f));
         aniokc.SetTrigger("saldir");
         yield return new WaitForSeconds(0.35f);
-        Instantiate(dusmanoku,dusmanokbelir.position,dusmanokbelir.rotation);
+        if (!mefta) Instantiate(dusmanoku,dusmanokbelir.position,dusmanokbelir.rotation);
     }
 
     private void OnTriggerEnter(Collider other){
