@@ -482,10 +482,10 @@ public class PlayerControl : MonoBehaviour{
     {
         if (other.tag == "dusman" && !meftaic && !ghosted && !firebron)
         {
-            // Damage goes to armour first and spills into health only once armour is exactly zero.
+            // Damage goes to armour first and spills into health only once armour is zero or below.
             // At most one of the three branches runs, because the death branch sets meftaic and
             // the armour branch needs zirh above zero.
-            if (zirh == 0f && (can - other.gameObject.GetComponent<enemystats>().defense <= 0))
+            if (zirh <= 0f && (can - other.gameObject.GetComponent<enemystats>().defense <= 0))
             {
                 float canimedi = can - other.gameObject.GetComponent<enemystats>().defense;
                 Debug.Log("Zırh sıfır ve toplam can, " + canimedi + "puana düştü");
