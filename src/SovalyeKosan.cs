@@ -311,7 +311,7 @@ public class SovalyeKosan : MonoBehaviour {
 		}
 		yield return new WaitForSeconds(0.3f);
 
-		if(hitcount == 0){
+		if(hitcount == 0 && !mefta){
 			Vector3 kras = new Vector3(0.0f,0.0f,ct.kos);
 			kv.velocity = kras;
 		}
