@@ -136,7 +136,7 @@ public class SuvariModuler : MonoBehaviour {
 			
 		}
 
-		if (other.tag == "su") {
+		if (other.tag == "su" && !koprudemi) {
 
 			suvarci();
 
