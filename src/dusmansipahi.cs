@@ -73,9 +73,11 @@ public class dusmansipahi : MonoBehaviour
     {
         float dafa = Random.Range(0, 0.3f);
         yield return new WaitForSeconds(dafa);
+        if (mefta == true) yield break;
         kv.velocity = dur;
         aniokc.SetTrigger("shoot");
         yield return new WaitForSeconds(0.3f);
+        if (mefta == true) yield break;
         Instantiate(dusmanoku, dusmanokbelir.position, dusmanokbelir.rotation);
         yield return new WaitForSeconds(0.6f);
         if (mefta == false && suvar == false)
