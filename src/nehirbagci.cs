@@ -19,7 +19,7 @@ public class nehirbagci : MonoBehaviour
 
     public void nehcek()
     {
-        for (int i = 0; i < 50; i++)
+        for (int i = 0; i < 50 && i < nehirler.Length; i++)
         {
             if (!nehirler[i].activeInHierarchy)
             {
