@@ -57,6 +57,7 @@ public class okcu_caprazci : MonoBehaviour
         yield return new WaitForSeconds(Random.Range(0.0f,0.6f));
         aniokc.SetTrigger("saldir");
         yield return new WaitForSeconds(0.35f);
+        if (mefta) yield break;
         Instantiate(dusmanoku,dusmanokbelir.position,dusmanokbelir.rotation);
     }
 
