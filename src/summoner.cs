@@ -36,8 +36,8 @@ public class summoner : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Wraps round the pool until five inactive items are found; with fewer than five free this
-	/// loop never ends, and one item can be taken twice.
+	/// Wraps round the pool until five inactive items are found, so with fewer than five free one
+	/// item can be taken twice; a first pass that finds none free places nothing this cycle.
 	/// </summary>
 	void pullcollectible(){
 		bool dongu = false;
@@ -53,6 +53,9 @@ public class summoner : MonoBehaviour {
 			}
 			a++;
 			if (a == 30) {
+				if (b == 0) {
+					break;
+				}
 				a = 0;
 			}
 		}
