@@ -107,7 +107,7 @@ public class textcontrollerex : MonoBehaviour
 		{
 			
 			current--;
-			if (endreached)
+			if (endreached && current > 0)
 			{
 				// At the end the last index pointed past the shown page, so it steps back one
 				// more.
