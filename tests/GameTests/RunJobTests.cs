@@ -71,6 +71,23 @@ public class RunJobTests
     }
 
     [Fact]
+    public void ArmourThatArrowsDroveBelowZeroStillLetsEnemiesKill()
+    {
+        oyunkontrol game = Play.Run(2, gm => gm.armr[0] = 1);
+        PlayerControl pc = Play.The<PlayerControl>();
+        Object.Instantiate(GameObject.FindWithTag("Level").GetComponent<Level02>().dusmanlar[1], new Vector3(0f, 0f, 60f), Quaternion.identity);
+        Engine.TriggerEnter(Player, Play.Arrival<firlaticidusman>().gameObject);
+        Assert.True(pc.zirh < 0f);
+        for (int i = 0; i < 4 && !game.oyunbitti; i++)
+        {
+            Engine.TriggerEnter(Player, Play.Arrival<enemystats>(e => e.CompareTag("dusman") && e.GetComponent<DostSipahiEngel>() == null && e.GetComponent<KesisWalker>() == null).gameObject);
+            Engine.Run(0.1f);
+        }
+        Assert.True(game.oyunbitti);
+        Play.NoErrors();
+    }
+
+    [Fact]
     public void GemsPowerUpsAndLootArePickedUp()
     {
         oyunkontrol game = Play.Run(3);

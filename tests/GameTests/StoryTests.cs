@@ -22,6 +22,8 @@ public class StoryTests
 
         reader.ileribut();
         Assert.True(reader.endreached);
+        reader.geribut();
+        Assert.Equal(Play.The<GameMaster>().bolumismial(3), reader.text01.text);
         Engine.Run(2f);
         Assert.Null(Play.Named("Hikaye(Clone)"));
         Play.NoErrors();

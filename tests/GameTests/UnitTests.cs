@@ -50,6 +50,30 @@ public class UnitTests
     }
 
     [Fact]
+    public void ArchersKilledBeforeTheirShotLooseNoArrow()
+    {
+        Play.Run(2, gm => { gm.wpns[7] = 20; gm.wpns[13] = 7; });
+        GameObject lance = Play.Named("Mizrak");
+        foreach (System.Func<GameObject> send in new System.Func<GameObject>[] { Send<OkcuTek>, Send<OkcuSiperli>, Send<okcu_caprazci>, Send<dusmansipahi> })
+            Engine.TriggerEnter(send(), lance);
+        Engine.Run(1.5f);
+        Assert.DoesNotContain(Engine.SceneObjects(), g => g.name == "DusmanOku(Clone)");
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void AKnightKilledWhileSidesteppingStops()
+    {
+        Play.Run(2);
+        GameObject knight = Send<SovalyeKosan>();
+        Engine.TriggerEnter(knight, Send<PiyadeSabit>());
+        Hit(knight, GameObject.FindWithTag("oyuncu"));
+        Engine.Run(0.5f);
+        Assert.Equal(ct.dur, knight.GetComponent<Rigidbody>().velocity.z);
+        Play.NoErrors();
+    }
+
+    [Fact]
     public void FootSoldiersFallToTheLanceWhichWearsOut()
     {
         oyunkontrol game = Play.Run(1, gm => { gm.wpns[7] = 20; gm.wpns[13] = 7; });
