@@ -11,7 +11,7 @@ public class DragThresholdUtil : MonoBehaviour {
         int threshold = EventSystem.current.pixelDragThreshold;
         // Uses 160 dpi as the base: at 480 dpi a threshold of 5 becomes 15, and it is never
         // lowered.
-        EventSystem.current.pixelDragThreshold = Mathf.Max(threshold, (int)((float)threshold * Screen.dpi / 160f));
+        EventSystem.current.pixelDragThreshold = Mathf.Max(threshold, (int)(threshold * Screen.dpi / 160f));
     }
 
 }

@@ -49,7 +49,7 @@ public class dekorcuOrmanYol : MonoBehaviour {
         {
             if(yanbag[i].activeInHierarchy == false)
             {
-                yanbag[i].transform.position = new Vector3(Random.Range((float)x, x + 2f), 0, 8);
+                yanbag[i].transform.position = new Vector3(Random.Range(x, x + 2f), 0, 8);
                 yanbag[i].SetActive(true);
                 break;
             }

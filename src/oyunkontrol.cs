@@ -654,13 +654,13 @@ public class oyunkontrol : MonoBehaviour
 
 	public void yildizatayici ()
 	{
-		if ((double)sukor >= (double)skorkiyas * 0.8) {
+		if (sukor >= skorkiyas * 0.8) {
 			yildizkiyas = 3;
 		}
-		if ((double)sukor >= (double)skorkiyas * 0.5 && (double)sukor < (double)skorkiyas * 0.8) {
+		if (sukor >= skorkiyas * 0.5 && sukor < skorkiyas * 0.8) {
 			yildizkiyas = 2;
 		}
-		if ((double)sukor < (double)skorkiyas * 0.5) {
+		if (sukor < skorkiyas * 0.5) {
 			yildizkiyas = 1;
 		}
 	}
@@ -1012,8 +1012,8 @@ public class oyunkontrol : MonoBehaviour
 
 		yield return new WaitUntil (() => Cancangodown == true);
 		Cancangodown = false;
-		float curkes = ((float)(pc.can) / (float)canmax);
-		float hedefkes = (1f * (float)miktar) / (float)canmax + curkes;
+		float curkes = (pc.can / canmax);
+		float hedefkes = (1f * miktar) / canmax + curkes;
 
 		if ((pc.can + miktar) > canmax) {
 			pc.can = canmax;
@@ -1055,8 +1055,8 @@ public class oyunkontrol : MonoBehaviour
 		if (zirhmax == 0) {
 			zirhmax = miktar;
 		}
-		float curkes = ((float)(pc.zirh) / (float)zirhmax);
-		float hedefkes = (1f * (float)miktar) / (float)zirhmax + curkes;
+		float curkes = (pc.zirh / zirhmax);
+		float hedefkes = (1f * miktar) / zirhmax + curkes;
 
 		if ((pc.zirh + miktar) > zirhmax) {
 			pc.zirh = zirhmax;
@@ -1127,8 +1127,8 @@ public class oyunkontrol : MonoBehaviour
 		SoundManager.instance.PlayRndSFX (aargh);
 		yield return new WaitUntil (() => Cancangodown == true);
 		Cancangodown = false;
-		float curkes = ((pc.can + miktar) / (float)canmax);
-		float hedefkes = (miktar / (float)canmax);
+		float curkes = ((pc.can + miktar) / canmax);
+		float hedefkes = (miktar / canmax);
 		hpbar.colors = slidershine;
 		for (int i = 0; i < 300; i++) {
 
@@ -1152,8 +1152,8 @@ public class oyunkontrol : MonoBehaviour
 	{
 		yield return new WaitUntil (() => Canzirhgodown == true);
 		Canzirhgodown = false;
-		float curkes = ((pc.zirh + miktar) / (float)zirhmax);
-		float hedefkes = (miktar / (float)zirhmax);
+		float curkes = ((pc.zirh + miktar) / zirhmax);
+		float hedefkes = (miktar / zirhmax);
 		arbar.colors = slidershine;
 		for (int i = 0; i < 300; i++) {
 
