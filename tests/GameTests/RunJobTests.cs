@@ -7,6 +7,17 @@ public class RunJobTests
 {
     static GameObject Player => GameObject.FindWithTag("oyuncu");
 
+    /// <summary>Up to this many of the road's enemies (not friends or monks) run into the rider, until the run is lost.</summary>
+    static void MeetEnemies(oyunkontrol game, int most)
+    {
+        for (int i = 0; i < most && !game.oyunbitti; i++)
+        {
+            enemystats enemy = Play.Arrival<enemystats>(e => e.CompareTag("dusman") && e.GetComponent<DostSipahiEngel>() == null && e.GetComponent<KesisWalker>() == null);
+            Engine.TriggerEnter(Player, enemy.gameObject);
+            Engine.Run(0.1f);
+        }
+    }
+
     [Fact]
     public void ARunStartsAtTheChosenLevelWithTheSave()
     {
@@ -57,12 +68,7 @@ public class RunJobTests
         engelstats obstacle = Play.Arrival<engelstats>();
         Engine.TriggerEnter(Player, obstacle.gameObject);
         Assert.Equal(30f, pc.can);
-        for (int i = 0; i < 3 && !game.oyunbitti; i++)
-        {
-            enemystats enemy = Play.Arrival<enemystats>(e => e.CompareTag("dusman") && e.GetComponent<DostSipahiEngel>() == null && e.GetComponent<KesisWalker>() == null);
-            Engine.TriggerEnter(Player, enemy.gameObject);
-            Engine.Run(0.1f);
-        }
+        MeetEnemies(game, 3);
         Assert.True(game.oyunbitti);
         Assert.False(game.kazandi);
         Engine.Run(6f);
@@ -78,11 +84,7 @@ public class RunJobTests
         Object.Instantiate(GameObject.FindWithTag("Level").GetComponent<Level02>().dusmanlar[1], new Vector3(0f, 0f, 60f), Quaternion.identity);
         Engine.TriggerEnter(Player, Play.Arrival<firlaticidusman>().gameObject);
         Assert.True(pc.zirh < 0f);
-        for (int i = 0; i < 4 && !game.oyunbitti; i++)
-        {
-            Engine.TriggerEnter(Player, Play.Arrival<enemystats>(e => e.CompareTag("dusman") && e.GetComponent<DostSipahiEngel>() == null && e.GetComponent<KesisWalker>() == null).gameObject);
-            Engine.Run(0.1f);
-        }
+        MeetEnemies(game, 4);
         Assert.True(game.oyunbitti);
         Play.NoErrors();
     }
