@@ -624,7 +624,14 @@ public class GameMaster : MonoBehaviour
         {
             BinaryFormatter bf = new BinaryFormatter();
             FileStream file = File.Open(Application.persistentDataPath + "/data01.dat", FileMode.Open);
-            try { data = (oyuncudata)bf.Deserialize(file); } catch (System.Exception) { };
+            try { data = (oyuncudata)bf.Deserialize(file); }
+            catch (System.Exception e)
+            {
+                //unreadable: kept as data01.bak before the fresh start below saves over it
+                Debug.Log("file unreadable: " + e.Message);
+                file.Close();
+                File.Copy(Application.persistentDataPath + "/data01.dat", Application.persistentDataPath + "/data01.bak", true);
+            };
             file.Close();
             if (data.everplayed)
             {

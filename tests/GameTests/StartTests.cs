@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +10,11 @@ public class StartTests
         Play.Fresh();
         Engine.Run(3f);
         Assert.Contains("Rank: RANK:\nAPPRENTICE RAIDER", Program.ScreenTexts());
+
+        byte[] unreadable = { 1, 2, 3 };
+        File.WriteAllBytes(Application.persistentDataPath + "/data01.dat", unreadable);
+        Play.Open("giris");
+        Assert.Equal(unreadable, File.ReadAllBytes(Application.persistentDataPath + "/data01.bak"));
         Play.NoErrors();
     }
 
